@@ -60,9 +60,10 @@ namespace RemoteTranceObject
         {
             // With no subscriber the request is silently dropped; nothing reports that no transfer
             // happened.
-            if (_CallEvent != null)
+            CallEventHandler callEvent = _CallEvent;
+            if (callEvent != null)
             {
-                _CallEvent(new ClassFileInfoEventArg(sourceFilePath, destFilePath, fileList));
+                callEvent(new ClassFileInfoEventArg(sourceFilePath, destFilePath, fileList));
             }
         }
     }
